@@ -298,33 +298,39 @@ namespace ExamPlace2
 
             try {fb.Open();
             }
-            catch (Exception ) {
+            catch (Exception ex) {
+                ExPlace_DataSet.TEMP_QUEST.Clear();
+                MessageBox.Show(ex.Message, "Ошибка базы данных");
             }
 
             if (fb.State == ConnectionState.Open) {
 
                 try
                 {
-                    FbCommand fb_com = fb.CreateCommand();
-                    fb_com.CommandType = CommandType.StoredProcedure;
-                    fb_com.CommandText = "NEW_EXAM2";
-                    FbParameter fbparam = new FbParameter("KOD_CAT", FbDbType.VarChar);
-                    fbparam.Value = "G0";
-                    fb_com.Parameters.Add(fbparam);
+                    using (FbCommand fb_com = fb.CreateCommand())
+                    {
+                        fb_com.CommandType = CommandType.StoredProcedure;
+                        fb_com.CommandText = "NEW_EXAM2";
+                        FbParameter fbparam = new FbParameter("KOD_CAT", FbDbType.VarChar);
+                        fbparam.Value = "G0";
+                        fb_com.Parameters.Add(fbparam);
 
-                    FbDataReader fb_read = fb_com.ExecuteReader();
-
-                    ExPlace_DataSet.TEMP_QUEST.Clear();
-                    ExPlace_DataSet.TEMP_QUEST.Load(fb_read);
-
+                        using (FbDataReader fb_read = fb_com.ExecuteReader())
+                        {
+                            ExPlace_DataSet.TEMP_QUEST.Clear();
+                            ExPlace_DataSet.TEMP_QUEST.Load(fb_read);
+                        }
+                    }
                 }
-                catch (Exception )
+                catch (Exception ex)
                 {
-
+                    ExPlace_DataSet.TEMP_QUEST.Clear();
+                    MessageBox.Show(ex.Message, "Ошибка базы данных");
                 }
 
             
             }
+            fb.Dispose();
 		}
 		
 		public MainWindow() {
@@ -366,6 +372,12 @@ namespace ExamPlace2
             
             int TAG_ = ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).RIGHT_ANSWER;
 
+            bool answered = !((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).IsANSWERNull();
+            if (answered && ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).PASS == 1)
+            {
+                _ExamSet.ra_count++;
+            }
+
             ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).ANSWER = xTag;
 
 			if (xTag != TAG_)
@@ -384,7 +396,10 @@ namespace ExamPlace2
 			this.UpdateLayout();
 
 
-			_ExamSet.a_count++;
+			if (!answered)
+			{
+				_ExamSet.a_count++;
+			}
 			
 			if (_ExamSet.a_count != _ExamSet.q_count)
 			{
