@@ -368,9 +368,9 @@ namespace ExamPlace2
 		
 		private void AnsB_Click(object sender, RoutedEventArgs e)
 		{
-            int xTag = Convert.ToInt32((string)(((FrameworkElement)sender).Tag));
+            int answer = Convert.ToInt32((string)(((FrameworkElement)sender).Tag));
             
-            int TAG_ = ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).RIGHT_ANSWER;
+            int rightAnswer = ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).RIGHT_ANSWER;
 
             bool answered = !((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).IsANSWERNull();
             if (answered && ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).PASS == 1)
@@ -378,9 +378,9 @@ namespace ExamPlace2
                 _ExamSet.ra_count++;
             }
 
-            ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).ANSWER = xTag;
+            ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).ANSWER = answer;
 
-			if (xTag != TAG_)
+			if (answer != rightAnswer)
 			{
 				((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).PASS = 0;
 				
@@ -553,31 +553,29 @@ namespace ExamPlace2
 			int p = this.pass();
 			string s = "";
 
-            int RU = 0;
-
-            Exam ee = new Exam();
-            ee.DATE_EXAM = DateTime.Now;
-            ee.FIO = _ExamSet.c_fio;
-            ee.CATEGORY = _ExamSet.rank_name;
-            ee.TIME_EXAM = this.c_time;
+            Exam exam = new Exam();
+            exam.DATE_EXAM = DateTime.Now;
+            exam.FIO = _ExamSet.c_fio;
+            exam.CATEGORY = _ExamSet.rank_name;
+            exam.TIME_EXAM = this.c_time;
 		
 			if (p != 1)
 			{
                 s = _ExamSet.c_fio + "\r\n\r\n" + "Вы не сдали теорию по гражданскому оружию\r\n";
-				ee.PASS = false;
+				exam.PASS = false;
 				s += _ExamSet.rank_name;
                 ELabel.Foreground = System.Windows.Media.Brushes.Red; 
 			}
 			else
 			{
                 s = _ExamSet.c_fio + "\r\n\r\n" + "Вы успешно сдали теорию по гражданскому оружию\r\n";
-				ee.PASS = true;
+				exam.PASS = true;
 				s += _ExamSet.rank_name;
 
                 ELabel.Foreground = System.Windows.Media.Brushes.Green;
 				
 			}
-			_Exams.Insert(0, ee);
+			_Exams.Insert(0, exam);
             EXAMBindingSource.View.MoveCurrentToFirst();
             		
 			ELabel.Text = s;
@@ -589,7 +587,7 @@ namespace ExamPlace2
 
 		
 
-			Print(this._ExamSet, RU);
+			Print(this._ExamSet, 0);
 			
 		
 			if (!MySet.b)
