@@ -120,13 +120,13 @@ namespace ExamPlace2
         private DateTime m_start_time;
         private int m_q_count;
         private int m_a_count;
-        private int m_ra_count;
+        private int m_wrong_count;
 
         public ExamSet()
         {
             m_q_count = 0;
             m_a_count = 0;
-            m_ra_count = 0;
+            m_wrong_count = 0;
         }
 
         public int c_id
@@ -254,14 +254,14 @@ namespace ExamPlace2
             }
         }
 
-        public int ra_count
+        public int wrong_count
         {
-            get { return m_ra_count; }
+            get { return m_wrong_count; }
             set
             {
-                if (value != m_ra_count)
+                if (value != m_wrong_count)
                 {
-                    m_ra_count = value;
+                    m_wrong_count = value;
                 }
             }
         }
@@ -375,7 +375,7 @@ namespace ExamPlace2
             bool answered = !((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).IsANSWERNull();
             if (answered && ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).PASS == 1)
             {
-                _ExamSet.ra_count++;
+                _ExamSet.wrong_count++;
             }
 
             ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).ANSWER = answer;
@@ -388,7 +388,7 @@ namespace ExamPlace2
 			else
 			{
                 ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).PASS = 1;
-				_ExamSet.ra_count--;
+				_ExamSet.wrong_count--;
 			}
 
             ((ExPlace_DataSet.TEMP_QUESTRow)((System.Data.DataRowView)ExPlaceSource.View.CurrentItem).Row).EndEdit();
@@ -469,7 +469,7 @@ namespace ExamPlace2
 			int tc = this.ExPlace_DataSet.TEMP_QUEST.Rows.Count;
 			_ExamSet.q_count = tc;
 			_ExamSet.a_count = 0;
-			_ExamSet.ra_count = _ExamSet.q_count;
+			_ExamSet.wrong_count = _ExamSet.q_count;
 			
 			if (tc > 0)
 			{
@@ -631,7 +631,7 @@ namespace ExamPlace2
 		private int pass()
 		{
 			int _pass = 0;			
-			if (_ExamSet.ra_count < 2) 
+			if (_ExamSet.wrong_count < 2) 
 			{
 				_pass = 1;
 			}
